@@ -1,0 +1,137 @@
+namespace SKYPECONTACTSLib
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// InterfaceType 2 marks a pure dispatch interface, so every call is late bound through
+    /// IDispatch and errors surface as COM exceptions rather than return codes.
+    /// </summary>
+    [Guid("3E9D34D1-D747-4A1C-9FEE-E2C989369482"), ComImport, TypeLibType((short) 4112), InterfaceType((short) 2)]
+    public interface _DSkypeContactCombo
+    {
+        /// <summary>
+        /// PreserveSig with InternalCall: the runtime dispatches through IDispatch by DispId, so
+        /// the method names here can change but each DispId must match the control's type library.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(100)][return: MarshalAs(UnmanagedType.Interface)]
+        SKYPE4COMLib.Call PlaceCall();
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x65)][return: MarshalAs(UnmanagedType.Interface)]
+        SKYPE4COMLib.Chat OpenChat([In, MarshalAs(UnmanagedType.BStr)] string Message);
+        [DispId(0x66)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int AddContact();
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x67)]
+        int Focus();
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x68)][return: MarshalAs(UnmanagedType.Interface)]
+        SKYPE4COMLib.Skype GetSkypeInterface();
+        /// <summary>
+        /// DispId -552 is the standard DISPID_ABOUTBOX, which shows the control's About dialog.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(-552)]
+        void AboutBox();
+    }
+
+    /// <summary>
+    /// Event source interface for the combo. Handlers are matched by DispId, so the numbering 1 to
+    /// 4 must stay in step with the control.
+    /// </summary>
+    [Guid("1DE940D4-55E0-43E1-818E-31B088EB3548"), TypeLibType((short) 0x1000), InterfaceType((short) 2), ComImport]
+    public interface _DSkypeContactComboEvents
+    {
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(1)]
+        void SelectionChange([MarshalAs(UnmanagedType.Interface), In] SKYPE4COMLib.User User);
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(2)]
+        void OnlineStatusChange([MarshalAs(UnmanagedType.Interface), In] SKYPE4COMLib.User User, [In] short Status);
+        [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CallStatusChange([MarshalAs(UnmanagedType.Interface), In] SKYPE4COMLib.Call Call, [In] short Status);
+        /// <summary>
+        /// isConnected arrives as an int, not a bool; treat any nonzero value as connected.
+        /// </summary>
+        [DispId(4), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void ConnectionStatus(int isConnected);
+    }
+
+    /// <summary>
+    /// Delegates are ComVisible(false) because they exist only for .NET event wiring and are never
+    /// exposed to COM.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _DSkypeContactComboEvents_CallStatusChangeEventHandler([MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.Call Call, short Status);
+
+    [ComVisible(false)]
+    public delegate void _DSkypeContactComboEvents_ConnectionStatusEventHandler(int isConnected);
+
+    [ComVisible(false)]
+    public delegate void _DSkypeContactComboEvents_OnlineStatusChangeEventHandler([MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.User User, short Status);
+
+    [ComVisible(false)]
+    public delegate void _DSkypeContactComboEvents_SelectionChangeEventHandler([MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.User User);
+
+    /// <summary>
+    /// List control's dispatch interface. It shares PlaceCall, OpenChat, AddContact and Focus
+    /// DispIds with the combo, but GetSkypeInterface moves from 0x68 to 0x69 because
+    /// AddCustomAction takes 0x68.
+    /// </summary>
+    [Guid("4C35C891-D0BE-4CE1-BACE-863822448F97"), TypeLibType((short) 4112), InterfaceType((short) 2), ComImport]
+    public interface _DSkypeContactList
+    {
+        [DispId(100), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Interface)]
+        SKYPE4COMLib.Call PlaceCall();
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x65)][return: MarshalAs(UnmanagedType.Interface)]
+        SKYPE4COMLib.Chat OpenChat([In, MarshalAs(UnmanagedType.BStr)] string Message);
+        [DispId(0x66), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int AddContact();
+        [DispId(0x67), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        int Focus();
+        /// <summary>
+        /// Id is the string the control hands back in CustomEvent, so it should be unique per
+        /// action. Icon and Flags default to an empty string and zero when omitted by the caller.
+        /// </summary>
+        [DispId(0x68), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void AddCustomAction([In, MarshalAs(UnmanagedType.BStr)] string Id, [In, MarshalAs(UnmanagedType.BStr)] string Caption, [In, MarshalAs(UnmanagedType.BStr)] string Icon = "", [In] int Flags = 0);
+        [DispId(0x69), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Interface)]
+        SKYPE4COMLib.Skype GetSkypeInterface();
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(-552)]
+        void AboutBox();
+    }
+
+    [Guid("A74B7637-0FB1-4E21-8D41-9A0418D9C775"), TypeLibType((short) 0x1000), ComImport, InterfaceType((short) 2)]
+    public interface _DSkypeContactListEvents
+    {
+        /// <summary>
+        /// Unlike the combo, selection here reports a UserCollection, since the list allows several
+        /// users to be selected at once.
+        /// </summary>
+        [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void SelectionChange([MarshalAs(UnmanagedType.Interface), In] SKYPE4COMLib.UserCollection Users);
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(2)]
+        void OnlineStatusChange([MarshalAs(UnmanagedType.Interface), In] SKYPE4COMLib.User User, [In] short Status);
+        [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        void CallStatusChange([In, MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.Call Call, [In] short Status);
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(4)]
+        void ConnectionStatus(int isConnected);
+        /// <summary>
+        /// Raised when a menu action added through AddCustomAction is chosen; Users holds the
+        /// contacts it applies to.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(5)]
+        void CustomEvent([MarshalAs(UnmanagedType.BStr), In] string Id, [In, MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.UserCollection Users);
+    }
+
+    [ComVisible(false)]
+    public delegate void _DSkypeContactListEvents_CallStatusChangeEventHandler([MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.Call Call, short Status);
+
+    [ComVisible(false)]
+    public delegate void _DSkypeContactListEvents_ConnectionStatusEventHandler(int isConnected);
+
+    [ComVisible(false)]
+    public delegate void _DSkypeContactListEvents_CustomEventEventHandler([MarshalAs(UnmanagedType.BStr)] string Id, [MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.UserCollection Users);
+
+    [ComVisible(false)]
+    public delegate void _DSkypeContactListEvents_OnlineStatusChangeEventHandler([MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.User User, short Status);
+
+    [ComVisible(false)]
+    public delegate void _DSkypeContactListEvents_SelectionChangeEventHandler([MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.UserCollection Users);
+}
