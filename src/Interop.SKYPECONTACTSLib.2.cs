@@ -69,6 +69,76 @@ namespace SKYPECONTACTSLib
     [ComVisible(false)]
     public delegate void _DSkypeContactComboEvents_SelectionChangeEventHandler([MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.User User);
 
+    [ComEventInterface(typeof(_DSkypeContactComboEvents), typeof(_DSkypeContactComboEvents_EventProvider))]
+    public interface _DSkypeContactComboEvents_Event
+    {
+        event _DSkypeContactComboEvents_SelectionChangeEventHandler SelectionChange;
+        event _DSkypeContactComboEvents_OnlineStatusChangeEventHandler OnlineStatusChange;
+        event _DSkypeContactComboEvents_CallStatusChangeEventHandler CallStatusChange;
+        event _DSkypeContactComboEvents_ConnectionStatusEventHandler ConnectionStatus;
+    }
+
+    [Guid("3E9D34D1-D747-4A1C-9FEE-E2C989369482"), CoClass(typeof(SkypeContactComboClass)), ComImport]
+    public interface SkypeContactCombo : _DSkypeContactCombo, _DSkypeContactComboEvents_Event
+    {
+    }
+
+    internal sealed partial class _DSkypeContactComboEvents_EventProvider
+    {
+        event _DSkypeContactComboEvents_SelectionChangeEventHandler _DSkypeContactComboEvents_Event.SelectionChange
+        {
+            add { add_SelectionChange(value); }
+            remove { remove_SelectionChange(value); }
+        }
+
+        event _DSkypeContactComboEvents_OnlineStatusChangeEventHandler _DSkypeContactComboEvents_Event.OnlineStatusChange
+        {
+            add { add_OnlineStatusChange(value); }
+            remove { remove_OnlineStatusChange(value); }
+        }
+
+        event _DSkypeContactComboEvents_CallStatusChangeEventHandler _DSkypeContactComboEvents_Event.CallStatusChange
+        {
+            add { add_CallStatusChange(value); }
+            remove { remove_CallStatusChange(value); }
+        }
+
+        event _DSkypeContactComboEvents_ConnectionStatusEventHandler _DSkypeContactComboEvents_Event.ConnectionStatus
+        {
+            add { add_ConnectionStatus(value); }
+            remove { remove_ConnectionStatus(value); }
+        }
+
+        /// <summary>
+        /// The cleanup path behind Dispose: every sink still advised is cut with its cookie and the
+        /// connection point is released. Nothing raised here escapes.
+        /// </summary>
+        public void Finalize()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if ((m_ConnectionPoint != null))
+                {
+                    foreach (_DSkypeContactComboEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+    }
+
     /// <summary>
     /// List control's dispatch interface. It shares PlaceCall, OpenChat, AddContact and Focus
     /// DispIds with the combo, but GetSkypeInterface moves from 0x68 to 0x69 because
@@ -134,4 +204,81 @@ namespace SKYPECONTACTSLib
 
     [ComVisible(false)]
     public delegate void _DSkypeContactListEvents_SelectionChangeEventHandler([MarshalAs(UnmanagedType.Interface)] SKYPE4COMLib.UserCollection Users);
+
+    [ComEventInterface(typeof(_DSkypeContactListEvents), typeof(_DSkypeContactListEvents_EventProvider))]
+    public interface _DSkypeContactListEvents_Event
+    {
+        event _DSkypeContactListEvents_SelectionChangeEventHandler SelectionChange;
+        event _DSkypeContactListEvents_OnlineStatusChangeEventHandler OnlineStatusChange;
+        event _DSkypeContactListEvents_CallStatusChangeEventHandler CallStatusChange;
+        event _DSkypeContactListEvents_ConnectionStatusEventHandler ConnectionStatus;
+        event _DSkypeContactListEvents_CustomEventEventHandler CustomEvent;
+    }
+
+    [Guid("4C35C891-D0BE-4CE1-BACE-863822448F97"), CoClass(typeof(SkypeContactListClass)), ComImport]
+    public interface SkypeContactList : _DSkypeContactList, _DSkypeContactListEvents_Event
+    {
+    }
+
+    internal sealed partial class _DSkypeContactListEvents_EventProvider
+    {
+        event _DSkypeContactListEvents_SelectionChangeEventHandler _DSkypeContactListEvents_Event.SelectionChange
+        {
+            add { add_SelectionChange(value); }
+            remove { remove_SelectionChange(value); }
+        }
+
+        event _DSkypeContactListEvents_OnlineStatusChangeEventHandler _DSkypeContactListEvents_Event.OnlineStatusChange
+        {
+            add { add_OnlineStatusChange(value); }
+            remove { remove_OnlineStatusChange(value); }
+        }
+
+        event _DSkypeContactListEvents_CallStatusChangeEventHandler _DSkypeContactListEvents_Event.CallStatusChange
+        {
+            add { add_CallStatusChange(value); }
+            remove { remove_CallStatusChange(value); }
+        }
+
+        event _DSkypeContactListEvents_ConnectionStatusEventHandler _DSkypeContactListEvents_Event.ConnectionStatus
+        {
+            add { add_ConnectionStatus(value); }
+            remove { remove_ConnectionStatus(value); }
+        }
+
+        event _DSkypeContactListEvents_CustomEventEventHandler _DSkypeContactListEvents_Event.CustomEvent
+        {
+            add { add_CustomEvent(value); }
+            remove { remove_CustomEvent(value); }
+        }
+
+        /// <summary>
+        /// The cleanup path behind Dispose: every sink still advised is cut with its cookie and the
+        /// connection point is released. Nothing raised here escapes.
+        /// </summary>
+        public void Finalize()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if ((m_ConnectionPoint != null))
+                {
+                    foreach (_DSkypeContactListEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+    }
 }
