@@ -988,6 +988,11 @@ namespace SKYPECONTACTSLib
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(-552)]
         public virtual extern void AboutBox();
+
+        public virtual extern event _DSkypeContactComboEvents_SelectionChangeEventHandler SelectionChange;
+        public virtual extern event _DSkypeContactComboEvents_OnlineStatusChangeEventHandler OnlineStatusChange;
+        public virtual extern event _DSkypeContactComboEvents_CallStatusChangeEventHandler CallStatusChange;
+        public virtual extern event _DSkypeContactComboEvents_ConnectionStatusEventHandler ConnectionStatus;
     }
 
     /// <summary>
@@ -1049,5 +1054,11 @@ namespace SKYPECONTACTSLib
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(-552)]
         public virtual extern void AboutBox();
+
+        public virtual extern event _DSkypeContactListEvents_SelectionChangeEventHandler SelectionChange;
+        public virtual extern event _DSkypeContactListEvents_OnlineStatusChangeEventHandler OnlineStatusChange;
+        public virtual extern event _DSkypeContactListEvents_CallStatusChangeEventHandler CallStatusChange;
+        public virtual extern event _DSkypeContactListEvents_ConnectionStatusEventHandler ConnectionStatus;
+        public virtual extern event _DSkypeContactListEvents_CustomEventEventHandler CustomEvent;
     }
 }
