@@ -27,35 +27,35 @@ namespace SKYPECONTACTSLib
         /// Called by the control. A sink created for a different event has this delegate null and
         /// ignores the call.
         /// </summary>
-        public void SelectionChange(SKYPE4COMLib.User a)
+        public void SelectionChange(SKYPE4COMLib.User User)
         {
             if ((m_SelectionChangeDelegate != null))
             {
-                m_SelectionChangeDelegate(a);
+                m_SelectionChangeDelegate(User);
             }
         }
 
-        public void OnlineStatusChange(SKYPE4COMLib.User a, short b)
+        public void OnlineStatusChange(SKYPE4COMLib.User User, short Status)
         {
             if ((m_OnlineStatusChangeDelegate != null))
             {
-                m_OnlineStatusChangeDelegate(a, b);
+                m_OnlineStatusChangeDelegate(User, Status);
             }
         }
 
-        public void CallStatusChange(SKYPE4COMLib.Call a, short b)
+        public void CallStatusChange(SKYPE4COMLib.Call Call, short Status)
         {
             if ((m_CallStatusChangeDelegate != null))
             {
-                m_CallStatusChangeDelegate(a, b);
+                m_CallStatusChangeDelegate(Call, Status);
             }
         }
 
-        public void ConnectionStatus(int a)
+        public void ConnectionStatus(int isConnected)
         {
             if ((m_ConnectionStatusDelegate != null))
             {
-                m_ConnectionStatusDelegate(a);
+                m_ConnectionStatusDelegate(isConnected);
             }
         }
         #endregion
@@ -466,46 +466,46 @@ namespace SKYPECONTACTSLib
         /// The list reports its selection as a UserCollection, while the combo reports a single
         /// User.
         /// </summary>
-        public void SelectionChange(SKYPE4COMLib.UserCollection a)
+        public void SelectionChange(SKYPE4COMLib.UserCollection Users)
         {
             if ((m_SelectionChangeDelegate != null))
             {
-                m_SelectionChangeDelegate(a);
+                m_SelectionChangeDelegate(Users);
             }
         }
 
-        public void OnlineStatusChange(SKYPE4COMLib.User a, short b)
+        public void OnlineStatusChange(SKYPE4COMLib.User User, short Status)
         {
             if ((m_OnlineStatusChangeDelegate != null))
             {
-                m_OnlineStatusChangeDelegate(a, b);
+                m_OnlineStatusChangeDelegate(User, Status);
             }
         }
 
-        public void CallStatusChange(SKYPE4COMLib.Call a, short b)
+        public void CallStatusChange(SKYPE4COMLib.Call Call, short Status)
         {
             if ((m_CallStatusChangeDelegate != null))
             {
-                m_CallStatusChangeDelegate(a, b);
+                m_CallStatusChangeDelegate(Call, Status);
             }
         }
 
-        public void ConnectionStatus(int a)
+        public void ConnectionStatus(int isConnected)
         {
             if ((m_ConnectionStatusDelegate != null))
             {
-                m_ConnectionStatusDelegate(a);
+                m_ConnectionStatusDelegate(isConnected);
             }
         }
 
         /// <summary>
         /// Forwards a custom action event with the action's string and the users it applies to.
         /// </summary>
-        public void CustomEvent(string a, SKYPE4COMLib.UserCollection b)
+        public void CustomEvent(string Id, SKYPE4COMLib.UserCollection Users)
         {
             if ((m_CustomEventDelegate != null))
             {
-                m_CustomEventDelegate(a, b);
+                m_CustomEventDelegate(Id, Users);
             }
         }
         #endregion
