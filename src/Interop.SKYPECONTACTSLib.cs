@@ -86,32 +86,16 @@ namespace SKYPECONTACTSLib
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // This must stay the IID of the event interface the sinks implement. If it names an
             // interface the control does not fire, no connection point is found.
-            System.Guid tmp2 = new System.Guid(new byte[] {
-                    212,
-                    64,
-                    233,
-                    29,
-                    224,
-                    85,
-                    225,
-                    67,
-                    129,
-                    142,
-                    49,
-                    176,
-                    136,
-                    235,
-                    53,
-                    72});
+            System.Guid eventInterfaceId = typeof(_DSkypeContactComboEvents).GUID;
             // FindConnectionPoint is given the IID of the outgoing event interface. Through the
             // ComTypes declaration, a failing HRESULT raises an exception. In that case
             // m_ConnectionPoint stays null and no list is created, so the add fails and a later
             // add retries.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -536,27 +520,11 @@ namespace SKYPECONTACTSLib
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // This IID must match the list control's event interface, not the combo's.
-            System.Guid tmp2 = new System.Guid(new byte[] {
-                    55,
-                    118,
-                    75,
-                    167,
-                    177,
-                    15,
-                    33,
-                    78,
-                    141,
-                    65,
-                    154,
-                    4,
-                    24,
-                    217,
-                    199,
-                    117});
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            m_ConnectionPoint = tmp;
+            System.Guid eventInterfaceId = typeof(_DSkypeContactListEvents).GUID;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
