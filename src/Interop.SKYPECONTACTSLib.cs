@@ -118,12 +118,10 @@ namespace SKYPECONTACTSLib
                 // one handler.
                 _DSkypeContactComboEvents_SinkHelper sinkHelper = new
                 _DSkypeContactComboEvents_SinkHelper();
-                int _cookie = 0;
                 // Advise runs before the delegate is stored, so a callback that arrives in between
                 // finds a null delegate and is dropped. If Advise throws, the sink never reaches
                 // the list and the caller sees the exception.
-                m_ConnectionPoint.Advise(sinkHelper, out _cookie);
-                sinkHelper.m_dwCookie = _cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_SelectionChangeDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -211,9 +209,7 @@ namespace SKYPECONTACTSLib
                 }
                 _DSkypeContactComboEvents_SinkHelper sinkHelper = new
                 _DSkypeContactComboEvents_SinkHelper();
-                int _cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out _cookie);
-                sinkHelper.m_dwCookie = _cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_OnlineStatusChangeDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -283,9 +279,7 @@ namespace SKYPECONTACTSLib
                 }
                 _DSkypeContactComboEvents_SinkHelper sinkHelper = new
                 _DSkypeContactComboEvents_SinkHelper();
-                int _cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out _cookie);
-                sinkHelper.m_dwCookie = _cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_CallStatusChangeDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -354,9 +348,7 @@ namespace SKYPECONTACTSLib
                 }
                 _DSkypeContactComboEvents_SinkHelper sinkHelper = new
                 _DSkypeContactComboEvents_SinkHelper();
-                int _cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out _cookie);
-                sinkHelper.m_dwCookie = _cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_ConnectionStatusDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -544,9 +536,7 @@ namespace SKYPECONTACTSLib
                 }
                 _DSkypeContactListEvents_SinkHelper sinkHelper = new
                 _DSkypeContactListEvents_SinkHelper();
-                int _cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out _cookie);
-                sinkHelper.m_dwCookie = _cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_SelectionChangeDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -616,9 +606,7 @@ namespace SKYPECONTACTSLib
                 }
                 _DSkypeContactListEvents_SinkHelper sinkHelper = new
                 _DSkypeContactListEvents_SinkHelper();
-                int _cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out _cookie);
-                sinkHelper.m_dwCookie = _cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_OnlineStatusChangeDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -687,9 +675,7 @@ namespace SKYPECONTACTSLib
                 }
                 _DSkypeContactListEvents_SinkHelper sinkHelper = new
                 _DSkypeContactListEvents_SinkHelper();
-                int _cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out _cookie);
-                sinkHelper.m_dwCookie = _cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_CallStatusChangeDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -758,9 +744,7 @@ namespace SKYPECONTACTSLib
                 }
                 _DSkypeContactListEvents_SinkHelper sinkHelper = new
                 _DSkypeContactListEvents_SinkHelper();
-                int _cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out _cookie);
-                sinkHelper.m_dwCookie = _cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_ConnectionStatusDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -829,9 +813,7 @@ namespace SKYPECONTACTSLib
                 }
                 _DSkypeContactListEvents_SinkHelper sinkHelper = new
                 _DSkypeContactListEvents_SinkHelper();
-                int _cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out _cookie);
-                sinkHelper.m_dwCookie = _cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_CustomEventDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
