@@ -5,10 +5,10 @@ namespace SKYPECONTACTSLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// InterfaceType 2 marks a pure dispatch interface, so every call is late bound through
+    /// InterfaceIsIDispatch marks a pure dispatch interface, so every call is late bound through
     /// IDispatch and errors surface as COM exceptions rather than return codes.
     /// </summary>
-    [Guid("3E9D34D1-D747-4A1C-9FEE-E2C989369482"), ComImport, TypeLibType((short) 4112), InterfaceType((short) 2)]
+    [Guid("3E9D34D1-D747-4A1C-9FEE-E2C989369482"), ComImport, TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DSkypeContactCombo
     {
         /// <summary>
@@ -17,14 +17,14 @@ namespace SKYPECONTACTSLib
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(100)][return: MarshalAs(UnmanagedType.Interface)]
         SKYPE4COMLib.Call PlaceCall();
-        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x65)][return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(101)][return: MarshalAs(UnmanagedType.Interface)]
         SKYPE4COMLib.Chat OpenChat([In, MarshalAs(UnmanagedType.BStr)] string Message);
-        [DispId(0x66)]
+        [DispId(102)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int AddContact();
-        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x67)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(103)]
         int Focus();
-        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x68)][return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(104)][return: MarshalAs(UnmanagedType.Interface)]
         SKYPE4COMLib.Skype GetSkypeInterface();
         /// <summary>
         /// DispId -552 is the standard DISPID_ABOUTBOX, which shows the control's About dialog.
@@ -37,7 +37,7 @@ namespace SKYPECONTACTSLib
     /// Event source interface for the combo. Handlers are matched by DispId, so the numbering 1 to
     /// 4 must stay in step with the control.
     /// </summary>
-    [Guid("1DE940D4-55E0-43E1-818E-31B088EB3548"), TypeLibType((short) 0x1000), InterfaceType((short) 2), ComImport]
+    [Guid("1DE940D4-55E0-43E1-818E-31B088EB3548"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport]
     public interface _DSkypeContactComboEvents
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(1)]
@@ -141,33 +141,33 @@ namespace SKYPECONTACTSLib
 
     /// <summary>
     /// List control's dispatch interface. It shares PlaceCall, OpenChat, AddContact and Focus
-    /// DispIds with the combo, but GetSkypeInterface moves from 0x68 to 0x69 because
-    /// AddCustomAction takes 0x68.
+    /// DispIds with the combo, but GetSkypeInterface moves from 104 to 105 because
+    /// AddCustomAction takes 104.
     /// </summary>
-    [Guid("4C35C891-D0BE-4CE1-BACE-863822448F97"), TypeLibType((short) 4112), InterfaceType((short) 2), ComImport]
+    [Guid("4C35C891-D0BE-4CE1-BACE-863822448F97"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport]
     public interface _DSkypeContactList
     {
         [DispId(100), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Interface)]
         SKYPE4COMLib.Call PlaceCall();
-        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(0x65)][return: MarshalAs(UnmanagedType.Interface)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(101)][return: MarshalAs(UnmanagedType.Interface)]
         SKYPE4COMLib.Chat OpenChat([In, MarshalAs(UnmanagedType.BStr)] string Message);
-        [DispId(0x66), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(102), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int AddContact();
-        [DispId(0x67), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(103), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         int Focus();
         /// <summary>
         /// Id is the string the control hands back in CustomEvent, so it should be unique per
         /// action. Icon and Flags default to an empty string and zero when omitted by the caller.
         /// </summary>
-        [DispId(0x68), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(104), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AddCustomAction([In, MarshalAs(UnmanagedType.BStr)] string Id, [In, MarshalAs(UnmanagedType.BStr)] string Caption, [In, MarshalAs(UnmanagedType.BStr)] string Icon = "", [In] int Flags = 0);
-        [DispId(0x69), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(105), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Interface)]
         SKYPE4COMLib.Skype GetSkypeInterface();
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(-552)]
         void AboutBox();
     }
 
-    [Guid("A74B7637-0FB1-4E21-8D41-9A0418D9C775"), TypeLibType((short) 0x1000), ComImport, InterfaceType((short) 2)]
+    [Guid("A74B7637-0FB1-4E21-8D41-9A0418D9C775"), TypeLibType(TypeLibTypeFlags.FDispatchable), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DSkypeContactListEvents
     {
         /// <summary>
